@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Cameracontroller : MonoBehaviour {
+
+	public static bool resset;
+}
