@@ -16,12 +16,14 @@ public class startControll : MonoBehaviour {
 			Camera.main.GetComponent<BoxCollider>().enabled = true;
 			Instantiate(Resources.Load("geometry"));
 			audiocontroll.Play(1);
+			Application.LoadLevel ("Paly");
 		}
 
 		
 		if (name == "sound") {
 			// The effect appears at a fixed x, 3.5 units below this button.
 			Instantiate(Resources.Load("geometry"), new Vector2(-6.1f  , transform.position.y-3.5f), Quaternion.identity);
+			audiocontroll.enabel = !audiocontroll.enabel;
 			audiocontroll.Play(1);
 		}
 		if (name == "rate") {

@@ -215,11 +215,7 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < frames; i++) {
 				frame++;
-				GameObject go;
-				while ((go = live.Find (o => !o.started)) != null) {
-					go.started = true;
-					Send (go, "Start");
-				}
+				Start ();
 				Each ("FixedUpdate");
 				foreach (GameObject a in live.ToArray ())
 					foreach (GameObject b in live.ToArray ())
@@ -231,11 +227,23 @@ namespace UnityEngine
 			}
 		}
 
+		static void Start ()
+		{
+			GameObject go;
+			while ((go = live.Find (o => !o.started)) != null) {
+				go.started = true;
+				Send (go, "Start");
+			}
+		}
+
+		// A tap, as within a frame: objects not started yet get Start before it, and those it makes after it.
 		public static void Click (string name)
 		{
+			Start ();
 			GameObject go = GameObject.Find (name);
 			if (go != null && On (go))
 				Send (go, "OnMouseDown");
+			Start ();
 		}
 
 		public static void Press (KeyCode key) => Input.down.Add (key);
