@@ -217,8 +217,9 @@ namespace UnityEngine
 				frame++;
 				Start ();
 				Each ("FixedUpdate");
-				foreach (GameObject a in live.ToArray ())
-					foreach (GameObject b in live.ToArray ())
+				GameObject[] all = live.ToArray ();
+				foreach (GameObject a in all)
+					foreach (GameObject b in all)
 						if (a != b && Touch (a, b))
 							Send (a, "OnTriggerEnter", b.GetComponent<BoxCollider> ());
 				Each ("Update");
