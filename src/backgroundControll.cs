@@ -23,7 +23,7 @@ public class backgroundControll : MonoBehaviour {
         }
 
       
-        // Oncreat allows one successor, spawned 12 units above, the moment this backdrop reaches y
+        // OnCreat allows one successor, spawned 12 units above, the moment this backdrop reaches y
         // 0.
         if(transform.position.y <= 0 && !OnCreat)
         {
